@@ -1,6 +1,6 @@
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Xunit;
-using System.Threading.Tasks;
 
 public class BellenorTests(WebApplicationFactory<Program> site) : IClassFixture<WebApplicationFactory<Program>>
 {
